@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using InstallerBase;
+using Microsoft.Win32;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    public class InstallerTests
+    {
+        [Fact]
+        public void InstallFilesUnpacksFilesShortcutAndRegistryEntry()
+        {
+            var p = new Package();
+            p.TB.BuildIntern = 7;
+            Files a = p.Add(new Files("a.txt"), "alpha");
+            p.Add(new Files("b.txt"), "beta", partialPath: "\\Sample\\Docs");
+            var sc = new FilesShortcut("a.txt") { ShortcutText = "Alpha", PartialPath = p.Target };
+            p.Shortcuts.Add(a.ID, sc);
+
+            p.Install();
+
+            Assert.Equal("alpha", File.ReadAllText(Path.Combine(p.Target, "Sample", "a.txt")));
+            Assert.Equal("beta", File.ReadAllText(Path.Combine(p.Target, "Sample", "Docs", "b.txt")));
+            Assert.Contains(Path.Combine(p.Target, "Sample", "a.txt"), File.ReadAllText(Path.Combine(p.Target, "Alpha.lnk")).Replace('\\', '/'));
+            using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(p.Key))
+            {
+                Assert.Equal(7, rk.GetValue("Build"));
+                Assert.True(File.Exists((string)rk.GetValue("Uninstall")));
+            }
+            Assert.True(File.Exists(p.TB.UninstallDir() + "Sample.TIA"));
+            Assert.Contains(Globals.done, u => u.action == Globals.iAction.shortcut);
+            Undo(p);
+        }
+
+        [Fact]
+        public void UndoRemovesEverythingTheInstallRecorded()
+        {
+            var p = new Package();
+            p.Add(new Files("a.txt"), "alpha");
+            p.Install();
+            string uninstallFile = Globals.done.Find(u => u.action == Globals.iAction.regsitry1).TargetPath;
+            var saved = (List<Globals.uninstall>)Globals.Deserialize(File.ReadAllText(uninstallFile));
+            Assert.Equal(Globals.done.Count, saved.Count);
+
+            Undo(p);
+
+            Assert.False(Directory.Exists(Path.Combine(p.Target, "Sample")));
+            Assert.False(File.Exists(uninstallFile));
+            Assert.False(Directory.Exists(p.TB.UninstallDir()));
+            Assert.Null(Registry.LocalMachine.OpenSubKey(p.Key));
+        }
+
+        static void Undo(Package p)
+        {
+            Assert.True(Globals.RollBack());
+            Uninstaller.RemoveUninstaller(p.TB.ID);
+            Uninstaller.RemoveRegistryEntry(p.TB.ID);
+            Uninstaller.RemoveTemplates(p.TB.ID);
+        }
+
+        [Fact]
+        public void CheckRegFileAcceptsRegeditExportsOnly()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string good = Path.Combine(dir, "good.reg"), bad = Path.Combine(dir, "bad.reg");
+            File.WriteAllText(good, "Windows Registry Editor Version 5.00\r\n\r\n[HKEY_CURRENT_USER\\Software\\Tie]\r\n\"Name\"=\"x\"\r\n");
+            File.WriteAllText(bad, "Windows Registry Editor Version 5.00\r\nName=x\r\n");
+            Assert.True(ModReg.CheckRegFile(good));
+            Assert.False(ModReg.CheckRegFile(bad));
+            Assert.Equal("Line 2 :Name=x", Globals.LastRegAnalyse);
+            File.WriteAllText(bad, "[HKEY_CURRENT_USER\\Software\\Tie]\r\n");
+            Assert.False(ModReg.CheckRegFile(bad));
+
+            string undo = ModReg.WriteUnregFile(good);
+            Assert.Equal(Path.Combine(dir, "Ugood.reg"), undo.Replace('\\', '/'));
+            string[] lines = File.ReadAllLines(undo);
+            Assert.Contains("[-HKEY_CURRENT_USER\\Software\\Tie]", lines);
+            Assert.Contains("\"Name\"=-", lines);
+        }
+
+        [Fact]
+        public void CompileResMakesResDllCarryingTheProjectID()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string build = Path.Combine(dir, "build");
+            Directory.CreateDirectory(build);
+            Assert.True(TIEDom.CompileRes(dir, dir, build, "id-\"42\""));
+            object res = Assembly.Load(File.ReadAllBytes(Path.Combine(build, "res.dll"))).CreateInstance("Setup.res");
+            Assert.Equal("id-\"42\"", res.GetType().GetProperty("ProjectID").GetValue(res));
+            // a second build into the same folder is refused and logged
+            Assert.False(TIEDom.CompileRes(dir, dir, build, "id"));
+            Assert.Contains("res.dll", File.ReadAllText(Path.Combine(dir, "id.log")));
+        }
+    }
+}
