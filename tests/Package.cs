@@ -37,6 +37,11 @@ namespace Tests
             return f;
         }
 
+        public void AddEntry(string id, string text)
+        {
+            content[id] = text;
+        }
+
         public void Install()
         {
             using (ZipArchive zip = ZipFile.Open(Path.Combine(AppPath, TB.ProjectName + ".TIA"), ZipArchiveMode.Create))

@@ -3,9 +3,9 @@ using System.Windows.Forms;
 namespace InstallerBase
 {
 /// <summary>
-/// A file to be placed in the Global Assembly Cache. Not marked serializable, unlike the other file
-/// types.
+/// A file to be placed in the Global Assembly Cache.
 /// </summary>
+[System.Serializable()]
 public class FilesGac : Files{
     public FilesGac(string FileName) :
             base(FileName)

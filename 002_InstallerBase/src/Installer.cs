@@ -148,15 +148,16 @@ namespace InstallerBase
             //Processing gac
             foreach (FilesGac file in filesgac)
             {
-                string p = GetDestinationFolder(file);
+                string p = GetDestinationFolder(file) + "\\" + file.Filename;
                 string installed = GAC(p, false);
                 // GAC returns "Success" whenever gacutil could be started, whatever gacutil itself
                 // reported.
                 if (installed == "Success")
                 {
-                    Globals.uninstall ui;
+                    Globals.uninstall ui = new Globals.uninstall();
                     ui.action = Globals.iAction.gac;
                     ui.TargetPath = p;
+                    Globals.done.Add(ui);
                 }
             }
             // Uninstall is a struct, so each Globals.done.Add stores a copy, which is why rr1 can
@@ -393,9 +394,9 @@ namespace InstallerBase
 				else
 					exec_arg = "/silent /i \"" + filePath + "\"";
 				Process proc = new Process();
-				// GetRuntimeDirectory ends with a backslash, so the file name can be appended
-				// directly.
-				proc.StartInfo.FileName = RuntimeEnvironment.GetRuntimeDirectory() +"gacutil.exe";
+				// GetRuntimeDirectory may lack a trailing separator (as under Mono), so the file
+				// name is joined with Path.Combine.
+				proc.StartInfo.FileName = Path.Combine(RuntimeEnvironment.GetRuntimeDirectory(), "gacutil.exe");
 				proc.StartInfo.Arguments = exec_arg;
 				proc.StartInfo.UseShellExecute = false;
 				proc.StartInfo.CreateNoWindow = true;
@@ -435,7 +436,7 @@ namespace InstallerBase
                         exec_arg = "/s \"" + filePath + "\" /tlb:\"" + folder + "\\" + ff + ".tlb\"" ;
                 }
                 Process proc = new Process();
-                proc.StartInfo.FileName = RuntimeEnvironment.GetRuntimeDirectory() + "regasm.exe";
+                proc.StartInfo.FileName = Path.Combine(RuntimeEnvironment.GetRuntimeDirectory(), "regasm.exe");
 				proc.StartInfo.Arguments = exec_arg;
 				proc.StartInfo.UseShellExecute = false;
 				proc.StartInfo.CreateNoWindow = true;
