@@ -25,6 +25,8 @@ namespace Tests
             Target = Path.Combine(root, "target");
             Directory.CreateDirectory(AppPath);
             Globals.done.Clear();
+            Globals.serialnumber = "";
+            Globals.serialFilePath = "";
         }
 
         public T Add<T>(T f, string text, Environment.SpecialFolder folder = Environment.SpecialFolder.ProgramFiles, string partialPath = "\\Sample") where T : Files
@@ -42,13 +44,46 @@ namespace Tests
             content[id] = text;
         }
 
-        public void Install()
+        void WriteArchive()
         {
             using (ZipArchive zip = ZipFile.Open(Path.Combine(AppPath, TB.ProjectName + ".TIA"), ZipArchiveMode.Create))
                 foreach (KeyValuePair<string, string> kv in content)
                     using (StreamWriter w = new StreamWriter(zip.CreateEntry(kv.Key).Open()))
                         w.Write(kv.Value);
+        }
+
+        public void Install()
+        {
+            WriteArchive();
             Installer.InstallFiles(null, Folders, Target, AppPath, TB.ProjectName, Shortcuts, TB);
+        }
+
+        /// <summary>
+        /// Writes the package folder the setup reads: res.dll, &lt;ProjectID&gt;.resx and the archive.
+        /// </summary>
+        public void WriteSetup()
+        {
+            WriteArchive();
+            string template = Path.Combine(AppPath, "..", "template");
+            Directory.CreateDirectory(template);
+            TIEDom.CompileRes(template, template, AppPath, TB.ID);
+            var screens = new List<InstallScreen> {
+                new ScreenWelcome(screentype.Welcome, true, "Welcome"),
+                new ScreenLicence(screentype.Licence, true, "Licence") { richtext = "Terms" },
+                new ScreenSerialNumber(screentype.SerialNumber, true, "Serial"),
+                new ScreenChangeDir(screentype.ChangeDir, true, "Folder"),
+                new ScreenCommit(screentype.Commit, true, "Commit"),
+                new ScreenProceed(screentype.Proceed, true, "Proceed"),
+                new ScreenSuccess(screentype.Success, true, "Success"),
+                new ScreenRollback(screentype.Rollback, true, "Rollback"),
+                new ScreenUninstall(screentype.Uninstall, true, "Uninstall") };
+            using (var w = new System.Resources.ResXResourceWriter(Path.Combine(AppPath, TB.ID + ".resx")))
+            {
+                w.AddResource("TIEBase", Globals.Serialize(TB));
+                w.AddResource("Screens", Globals.Serialize(screens));
+                w.AddResource("Folders", Globals.Serialize(Folders));
+                w.AddResource("Shortcuts", Globals.Serialize(Shortcuts));
+            }
         }
 
         public string Key { get { return @"SOFTWARE\WELROZO\TIE\" + Guid.Parse(TB.ID).ToString("B"); } }

@@ -29,6 +29,8 @@ namespace InstallerBase
             gac,
             regsitry1,
             registry2,
+            RegistryAdd,
+            RegistryRemove,
             incomplete = 99,
         }
 

@@ -116,6 +116,7 @@ namespace TieSetup
             this.btnBrowseFolder.TabIndex = 8;
             this.btnBrowseFolder.Text = "Browse";
             this.btnBrowseFolder.UseVisualStyleBackColor = true;
+            this.btnBrowseFolder.Click += new System.EventHandler(this.btnBrowseFolder_Click);
             // 
             // ChangeDirScreen
             // 
@@ -172,6 +173,24 @@ namespace TieSetup
         public void ChangeDirLabel3 (string value)
         {
             proceedlabel3 = value.Replace("[projectname]", ProjectName);
+        }
+
+        /// <summary>
+        /// The install folder: the host sets its default and reads back what the user typed or
+        /// browsed to.
+        /// </summary>
+        public string Folder
+        {
+            get { return txtFolder.Text; }
+            set { txtFolder.Text = value; }
+        }
+
+        private void btnBrowseFolder_Click(object sender, EventArgs e)
+        {
+            FolderBrowserDialog fbd = new FolderBrowserDialog();
+            fbd.SelectedPath = txtFolder.Text;
+            if (fbd.ShowDialog() == DialogResult.OK)
+                txtFolder.Text = fbd.SelectedPath;
         }
     }
 

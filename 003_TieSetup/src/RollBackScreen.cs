@@ -60,7 +60,7 @@ namespace TieSetup
 
             try
             {
-                log.StartLog(Log.action.rollback);
+                log.StartLog(Log.action.RollBackPackage);
                 int action = progressBar1.Maximum;
                 foreach (var item in Globals.done)
                 {
@@ -78,7 +78,7 @@ namespace TieSetup
                                 log.WLog(ex);
                             }
                             break;
-                        case Globals.iAction.Shortcut:
+                        case Globals.iAction.shortcut:
                             try
                             {
                                 log.WLog("Remove Shortcut " + item.TargetPath);
@@ -90,7 +90,7 @@ namespace TieSetup
                                 log.WLog(ex);
                             }
                             break;
-                        case Globals.iAction.Folder:
+                        case Globals.iAction.createDir:
                             try
                             {
                                 log.WLog("Remove Directory " + item.TargetPath);
@@ -106,27 +106,27 @@ namespace TieSetup
                         case Globals.iAction.RegistryRemove:
                             throw new System.Exception("Rollbackentry " + item.action.ToString() + " not supported");
 
-                        case Globals.iAction.Dll:
+                        case Globals.iAction.register:
 
                             log.WLog("Unregister " + item.TargetPath + " " + Installer.Registar_Dlls(item.TargetPath, true, item.reginfo));
 
 
                             break;
-                        case Globals.iAction.Gac:
+                        case Globals.iAction.gac:
                             log.WLog("GAC remove " + item.TargetPath + " " + Installer.GAC(item.TargetPath, true));
                             break;
-                        case Globals.iAction.AddUninstaller:
+                        case Globals.iAction.regsitry1:
                             Uninstaller.RemoveUninstaller(TargetBase.ID);
                             break;
-                        case Globals.iAction.AddProgram:
+                        case Globals.iAction.registry2:
                             Uninstaller.RemoveRegistryEntry(TargetBase.ID);
                             break;
-                        case Globals.iAction.RegistryAddFile:
+                        case Globals.iAction.regFileregister:
                             if (System.IO.File.Exists(item.TargetPath))
                                 System.IO.File.Delete(item.TargetPath);
                             log.WLog("Remove RegFile " + item.TargetPath);
                             break;
-                        case Globals.iAction.RegistryRemoveFile:
+                        case Globals.iAction.regFileunregister:
                             if (System.IO.File.Exists(item.TargetPath))
                             {
                                 log.WLog("Registry Remove Entry: " + InstallerBase.ModReg.Regedit(item.TargetPath));

@@ -29,19 +29,19 @@ namespace TieSetup
             {
                 switch (InstallResult)
                 {
-                    case InstallerBase.InstallScreen.installResult.higher:
+                    case InstallerBase.InstallScreen.installResult.olderVersion:
                         uninstallText1 = "The Install Engine has dected an older version. Press next to remove the old version first.";
                         radioInstall.Visible = false;
                         radioRepair.Visible = false;
                         radioUninstall.Visible = false;
                         break;
-                    case InstallerBase.InstallScreen.installResult.lower:
+                    case InstallerBase.InstallScreen.installResult.newerVersion:
                         uninstallText1 = "You try to install an older version. Please press next to remove the actual version first.";
                         radioInstall.Visible = false;
                         radioRepair.Visible = false;
                         radioUninstall.Visible = false;
                         break;
-                    case InstallerBase.InstallScreen.installResult.same:
+                    case InstallerBase.InstallScreen.installResult.sameVersion:
                         uninstallText1 = "[projectname] is already installed. Please choose what you want to do.".Replace("[projectname]", projectName);
                         break;
                 }
@@ -75,6 +75,11 @@ namespace TieSetup
         {
             get { return radio3; }
             set { radio3 = value; }
+        }
+
+        public bool RemoveChecked
+        {
+            get { return radioUninstall.Checked; }
         }
 
         bool settings = false;
@@ -119,7 +124,7 @@ namespace TieSetup
                     var sr = new StreamReader(UninstallPath);
                     string xmL = sr.ReadToEnd();
                     sr.Close();
-                    Globals.done = Globals.Deserialize(xmL);
+                    Globals.done = (System.Collections.Generic.List<Globals.uninstall>)Globals.Deserialize(xmL);
                 }
                 else MessageBox.Show("Unable to remove the installation. Missing " + UninstallPath);
 
@@ -133,7 +138,7 @@ namespace TieSetup
                 var sr = new StreamReader(UninstallPath);
                 string xmL = sr.ReadToEnd();
                 sr.Close();
-                Globals.done = Globals.Deserialize(xmL);
+                Globals.done = (System.Collections.Generic.List<Globals.uninstall>)Globals.Deserialize(xmL);
             }
             else MessageBox.Show("Unable to remove the installation. Missing " + UninstallPath);
             base.btnNext_Click(sender, e);
