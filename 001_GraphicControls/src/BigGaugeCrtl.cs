@@ -1,4 +1,3 @@
-using JoySoftware.HMI.Graphic;
 using System;
 using System.Drawing;
 using System.Threading;
@@ -14,10 +13,6 @@ namespace GraphicControls
   public BigGaugeCrtl() //Constructor
       {
             InitializeComponent(); //Initialize the user control
-
-            // The unrotated needle is kept in btnImage. Every later rotation starts from this copy
-            // rather than from an image that has already been rotated.
-            btnImage = (Bitmap)pictureBox1.BackgroundImage; //Get the base image to rotate from when a new value comes in (to avoid image degradation) 
 
             ImageCenter = new Point(Location.X + Width, Location.Y + Height); //Calculate center of image for rotation (pivot point is the center of the image: you cannot set the pivot point)
 
@@ -39,6 +34,9 @@ namespace GraphicControls
              pictureBox1.BackgroundImage = new Bitmap(imageList3.Images[needleindex]);
              }
             }
+            // The unrotated needle is kept in btnImage. Every later rotation starts from this copy
+            // rather than from an image that has already been rotated.
+            btnImage = (Bitmap)pictureBox1.BackgroundImage; //Get the base image to rotate from when a new value comes in (to avoid image degradation) 
             // The needle is drawn turned to its starting angle of 218, which Value reports as 0.
             pictureBox1.BackgroundImage = RotateImageByAngle(pictureBox1.BackgroundImage, actDegree);
   }

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Security.Cryptography;
-using WELROZOSec;
+using JSDSec;
 
 namespace GraphicControls
 {

@@ -18,6 +18,9 @@ namespace GraphicControls
         {
             InitializeComponent();
             bmp = new Bitmap(gImageList1.GetImage(imageindex));
+            // Mono paints the base class's image rather than the overridden property, so the
+            // skin is handed to the base as well.
+            BackgroundImage = bmp;
         }
         private void InitializeComponent()
         {
@@ -65,7 +68,7 @@ namespace GraphicControls
         public int ImageIndex
         {
             get { return imageindex; }
-            set { imageindex = value; bmp = new Bitmap(gImageList1.GetImage(imageindex)); }
+            set { imageindex = value; bmp = new Bitmap(gImageList1.GetImage(imageindex)); BackgroundImage = bmp; }
         }
         [CategoryAttribute("Layout")]
         public GImageList Imagelist { get { return gImageList1; }  set { gImageList1 = value; } }

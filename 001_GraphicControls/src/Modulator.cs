@@ -19,13 +19,12 @@ namespace GraphicControls
         public Modulator()
         {
             InitializeComponent();
-            // The designer background is kept as the unrotated image before the image-list copy
-            // replaces it. Here this runs in the constructor, not on load.
-            this.btnImage = (Bitmap)pictureBox1.BackgroundImage;
             this.ImageCenter = new Point(this.Location.X + this.Width, this.Location.Y + this.Height);
             this.BackColor = Color.Transparent;
             this.pictureBox1.BackColor = Color.Transparent;
             this.pictureBox1.BackgroundImage = new Bitmap(gImageList1.GetImage(imageIndex));
+            // The image-list copy is kept as the unrotated image that every turn starts from.
+            this.btnImage = (Bitmap)pictureBox1.BackgroundImage;
         }
         [Category("Layout")]
         public int ImageIndex

@@ -24,13 +24,12 @@ namespace GraphicControls
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            // The designer background is kept as the unrotated image before the image-list copy
-            // replaces it.
-            this.btnImage = (Bitmap)pictureBox1.BackgroundImage;
             this.ImageCenter = new Point(this.Location.X + this.Width, this.Location.Y + this.Height);
             this.BackColor = Color.Transparent;
             this.pictureBox1.BackColor = Color.Transparent;
             this.pictureBox1.BackgroundImage = new Bitmap(gImageList1.GetImage(imageIndex));
+            // The image-list copy is kept as the unrotated image that every turn starts from.
+            this.btnImage = (Bitmap)pictureBox1.BackgroundImage;
         }
         [Category("Layout")]
         public GImageList Imagelist

@@ -14,7 +14,7 @@ namespace GraphicControls
         public bool ReadOnly
         {
             get { return _readOnly; }
-            set { _readOnly = value; SetObjectAsReadOnly(SelectedObject, _readOnly); }
+            set { _readOnly = value; SetObjectAsReadOnly(SelectedObject, _readOnly); this.Refresh(); }
         }
 
         protected override void OnSelectedObjectsChanged(EventArgs e)
@@ -32,8 +32,9 @@ namespace GraphicControls
             if (SelectedObject != null)
             {
                 // Uses SelectedObject and _readOnly rather than the parameters.
+                // No Refresh here: Mono's Refresh selects the objects again, which would come
+                // back to this method without end; the ReadOnly setter refreshes instead.
                 TypeDescriptor.AddAttributes(SelectedObject, new Attribute[] { new ReadOnlyAttribute(_readOnly) });
-                this.Refresh();
             }
         }
     }

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using JoySoftware.HMI.Graphic;
 using System.Drawing.Drawing2D;
 
 namespace GraphicControls
