@@ -11,8 +11,16 @@ using Xunit;
 
 namespace Tests
 {
-    public class ControlsTests
+    public class ControlsTests : IDisposable
     {
+        /// <summary>
+        /// No trial file is left behind by a test.
+        /// </summary>
+        public void Dispose()
+        {
+            File.Delete(ImageDir + "thumb.dat");
+        }
+
         static readonly string ImageDir = Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles) + "\\GrphImages\\";
 
         /// <summary>
@@ -176,7 +184,6 @@ namespace Tests
             Assert.False(CheckLicence());
             File.Delete(ImageDir + "thumb.dat");
             Assert.False(CheckLicence());
-            Images(DateTime.Now);
         }
 
         class EditorContext : ITypeDescriptorContext

@@ -77,14 +77,6 @@ namespace TieSetup
             if (rk != null) rk.Close();
         }
 
-        /// <summary>
-        /// The screen on show, for the host's caller to drive.
-        /// </summary>
-        public ChildBase Current
-        {
-            get { return current; }
-        }
-
         private ChildBase CreateScreen(InstallScreen screen)
         {
             string name = tb.ProjectName;
