@@ -85,6 +85,33 @@ namespace Tests
         }
 
         [Fact]
+        public void HandleFilesRenamesAndRemovesFilesAndFollowsFolderRenames()
+        {
+            var folder = new Folder(Folder.foldertype.folder) { FolderName = "App", TargetPath = "\\App" };
+            var view = new System.Windows.Forms.TreeView();
+            foreach (string name in new[] { "a.txt", "b.txt", "c.txt" })
+            {
+                var f = new Files(name) { Destinationfolder = folder.TargetPath };
+                folder.filist.Add(f.ID, f);
+                view.Nodes.Add(name).Tag = f;
+            }
+            view.SelectedNode = view.Nodes[0];
+            HandleFiles.RenameFile(folder, view, "first.txt");
+            Assert.Equal("first.txt", folder.filist[((Files)view.Nodes[0].Tag).ID].Filename);
+
+            folder.Rename("\\App", "\\Tools", "App", "Tools");
+            Assert.Equal("\\Tools", folder.TargetPath);
+            Assert.All(folder.filist.Values, f => Assert.Equal("\\Tools", f.Destinationfolder));
+
+            view.CheckBoxes = true;
+            view.Nodes[1].Checked = true;
+            view.Nodes[2].Checked = true;
+            HandleFiles.RemoveFile(folder, view);
+            Assert.Single(folder.filist);
+            Assert.Single(view.Nodes);
+        }
+
+        [Fact]
         public void CompileResMakesResDllCarryingTheProjectID()
         {
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
