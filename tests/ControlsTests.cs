@@ -121,14 +121,22 @@ namespace Tests
             Assert.Equal(90, gauge.Value);
         }
 
+        /// <summary>
+        /// Raises a left-button press or release on the control as the mouse would.
+        /// </summary>
+        static void Press(Control target, string handler)
+        {
+            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+        }
+
         static void Drag(Control target, Point by, Func<bool> done)
         {
             Point start = target.PointToScreen(new Point(target.Width / 2, target.Height / 2));
             Cursor.Position = start;
-            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            Press(target, "OnMouseDown");
             Cursor.Position = new Point(start.X + by.X, start.Y + by.Y);
             for (int i = 0; i < 40 && !done(); i++) { Thread.Sleep(50); Application.DoEvents(); }
-            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            Press(target, "OnMouseUp");
         }
 
         [Fact]
@@ -161,10 +169,10 @@ namespace Tests
                 bool pressed = false;
                 button.MultiButtonDown += s => pressed = true;
                 Color top = ((Bitmap)button.BackgroundImage).GetPixel(0, 0);
-                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+                Press(button, "OnMouseDown");
                 Assert.True(pressed);
                 Assert.Equal(new Point(11, 11), button.Location);
-                typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+                Press(button, "OnMouseUp");
                 Assert.Equal(new Point(10, 10), button.Location);
                 Assert.Equal(top, ((Bitmap)button.BackgroundImage).GetPixel(0, 0));
             }

@@ -33,7 +33,7 @@ namespace Tests
             Assert.Equal("Success", ModReg.Regedit(undo.TargetPath));
             Assert.Null(Registry.CurrentUser.OpenSubKey(key));
             Assert.Equal("Error", ModReg.Regedit(source + ".missing"));
-            Cleanup(p);
+            p.Undo();
         }
 
         [Fact]
@@ -51,16 +51,7 @@ namespace Tests
 
             Globals.uninstall entry = Globals.done.Find(u => u.action == Globals.iAction.gac);
             Assert.Equal(Path.Combine(p.Target, "Sample", "lib.dll"), entry.TargetPath.Replace('\\', '/'));
-            Cleanup(p);
-        }
-
-        static void Cleanup(Package p)
-        {
-            Installer.filesgac.Clear();
-            Globals.RollBack();
-            Uninstaller.RemoveUninstaller(p.TB.ID);
-            Uninstaller.RemoveRegistryEntry(p.TB.ID);
-            Uninstaller.RemoveTemplates(p.TB.ID);
+            p.Undo();
         }
     }
 }

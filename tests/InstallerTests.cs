@@ -34,7 +34,7 @@ namespace Tests
             }
             Assert.True(File.Exists(p.TB.UninstallDir() + "Sample.TIA"));
             Assert.Contains(Globals.done, u => u.action == Globals.iAction.shortcut);
-            Undo(p);
+            Assert.True(p.Undo());
         }
 
         [Fact]
@@ -47,20 +47,12 @@ namespace Tests
             var saved = (List<Globals.uninstall>)Globals.Deserialize(File.ReadAllText(uninstallFile));
             Assert.Equal(Globals.done.Count, saved.Count);
 
-            Undo(p);
+            Assert.True(p.Undo());
 
             Assert.False(Directory.Exists(Path.Combine(p.Target, "Sample")));
             Assert.False(File.Exists(uninstallFile));
             Assert.False(Directory.Exists(p.TB.UninstallDir()));
             Assert.Null(Registry.LocalMachine.OpenSubKey(p.Key));
-        }
-
-        static void Undo(Package p)
-        {
-            Assert.True(Globals.RollBack());
-            Uninstaller.RemoveUninstaller(p.TB.ID);
-            Uninstaller.RemoveRegistryEntry(p.TB.ID);
-            Uninstaller.RemoveTemplates(p.TB.ID);
         }
 
         [Fact]

@@ -86,6 +86,19 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Undoes the install the way the engine's undo path does; false when the rollback failed.
+        /// </summary>
+        public bool Undo()
+        {
+            Installer.filesgac.Clear();
+            bool rolledBack = Globals.RollBack();
+            Uninstaller.RemoveUninstaller(TB.ID);
+            Uninstaller.RemoveRegistryEntry(TB.ID);
+            Uninstaller.RemoveTemplates(TB.ID);
+            return rolledBack;
+        }
+
         public string Key { get { return @"SOFTWARE\WELROZO\TIE\" + Guid.Parse(TB.ID).ToString("B"); } }
     }
 }
