@@ -16,7 +16,7 @@ namespace Tests
         public TIEBase TB = new TIEBase { ProjectName = "Sample" };
         public Dictionary<string, Dictionary<string, Files>> Folders = new Dictionary<string, Dictionary<string, Files>>();
         public Dictionary<string, FilesShortcut> Shortcuts = new Dictionary<string, FilesShortcut>();
-        Dictionary<string, string> content = new Dictionary<string, string>();
+        Dictionary<string, byte[]> content = new Dictionary<string, byte[]>();
 
         public Package()
         {
@@ -35,21 +35,26 @@ namespace Tests
             f.PartialPath = partialPath;
             if (!Folders.ContainsKey(partialPath)) Folders[partialPath] = new Dictionary<string, Files>();
             Folders[partialPath].Add(f.ID, f);
-            content[f.ID] = text;
+            content[f.ID] = System.Text.Encoding.UTF8.GetBytes(text);
             return f;
         }
 
         public void AddEntry(string id, string text)
         {
-            content[id] = text;
+            AddEntry(id, System.Text.Encoding.UTF8.GetBytes(text));
+        }
+
+        public void AddEntry(string id, byte[] data)
+        {
+            content[id] = data;
         }
 
         void WriteArchive()
         {
             using (ZipArchive zip = ZipFile.Open(Path.Combine(AppPath, TB.ProjectName + ".TIA"), ZipArchiveMode.Create))
-                foreach (KeyValuePair<string, string> kv in content)
-                    using (StreamWriter w = new StreamWriter(zip.CreateEntry(kv.Key).Open()))
-                        w.Write(kv.Value);
+                foreach (KeyValuePair<string, byte[]> kv in content)
+                    using (Stream w = zip.CreateEntry(kv.Key).Open())
+                        w.Write(kv.Value, 0, kv.Value.Length);
         }
 
         public void Install()

@@ -380,8 +380,9 @@ namespace InstallerBase
             }
         }
         /// <summary>
-        /// Runs gacutil from the runtime directory, with /i to install or /u to remove. As with the
-        /// other tools, the exit code is not checked.
+        /// Runs gacutil from the runtime directory, with /i and the file's path to install or /u and
+        /// the assembly's name (read from the file) to remove. As with the other tools, the exit
+        /// code is not checked.
         /// </summary>
         public static string GAC(string filePath, bool uninstall)
 		{
@@ -390,7 +391,7 @@ namespace InstallerBase
                 string dd = RuntimeEnvironment.GetRuntimeDirectory();
 				string exec_arg;
 				if (uninstall)
-					exec_arg = "/silent /u \"" + filePath + "\"";
+					exec_arg = "/silent /u \"" + System.Reflection.AssemblyName.GetAssemblyName(filePath).FullName + "\"";
 				else
 					exec_arg = "/silent /i \"" + filePath + "\"";
 				Process proc = new Process();

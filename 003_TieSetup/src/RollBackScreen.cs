@@ -62,7 +62,8 @@ namespace TieSetup
             {
                 log.StartLog(Log.action.RollBackPackage);
                 int action = progressBar1.Maximum;
-                foreach (var item in Globals.done)
+                // newest step first, as Globals.RollBack does: later steps use what earlier ones made
+                foreach (var item in System.Linq.Enumerable.Reverse(Globals.done))
                 {
                     switch (item.action)
                     {
