@@ -77,6 +77,15 @@ namespace Tests
         }
 
         [Fact]
+        public void FileInASystemFolderTakesThePathBelowItAsPartialPath()
+        {
+            // under Mono the ProgramFiles path is empty, and the whole destination folder is the partial path
+            var f = new Files("readme.txt") { SpecialFolder = Environment.SpecialFolder.ProgramFiles, Destinationfolder = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\App" };
+            f.ParentIsSystemfolder = true;
+            Assert.Equal("\\App", f.PartialPath);
+        }
+
+        [Fact]
         public void HandleFilesRenamesAndRemovesFilesAndFollowsFolderRenames()
         {
             var folder = new Folder(Folder.foldertype.folder) { FolderName = "App", TargetPath = "\\App" };

@@ -251,8 +251,7 @@ namespace GraphicControls
                     lastDir=Path.GetDirectoryName(ofd.FileName) ?? ofd.InitialDirectory;
                     for (int i = 0; i < ofd.FileNames.Length; i++)
                     {
-                        string[] part = ofd.FileNames[i].Split("\\".ToCharArray());
-                        string filename = part[part.Length - 1];
+                        string filename = Path.GetFileName(ofd.FileNames[i]);
                         if (!images.Contains(filename))
                         {
                             bool ok = true;
@@ -392,8 +391,7 @@ namespace GraphicControls
                 lastDir = Path.GetDirectoryName(ofd.FileName) ?? ofd.InitialDirectory;
                 for (int i = 0; i < ofd.FileNames.Length; i++)
                 {
-                    string[] part = ofd.FileNames[i].Split("\\".ToCharArray());
-                    string filename = part[part.Length - 1];
+                    string filename = Path.GetFileName(ofd.FileNames[i]);
                     if (!images.Contains(filename))
                     {
                         try
@@ -405,7 +403,9 @@ namespace GraphicControls
                             images[selectedIndex]=filename; 
                             if (Directory.Exists(imagepath))
                             {
-                                bmp.Save(imagepath + filename);
+                                // through a managed stream: under Mono, Bitmap.Save(path) is native and ignores MONO_IOMAP
+                                using (FileStream fs = File.Create(imagepath + filename))
+                                    bmp.Save(fs, System.Drawing.Imaging.ImageFormat.Png);
                             }
                             dirty = true;
 

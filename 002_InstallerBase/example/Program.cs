@@ -41,7 +41,9 @@ namespace SamplePackage
             screens.Add(licence);
             screens.Add(new ScreenSerialNumber(screentype.SerialNumber, true, "Serial number"));
             screens.Add(new ScreenChangeDir(screentype.ChangeDir, true, "Folder"));
-            screens.Add(new ScreenCommit(screentype.Commit, true, "Commit"));
+            ScreenCommit commit = new ScreenCommit(screentype.Commit, true, "Commit");
+            commit.CommitText = "Setup is ready to install [projectname]. Click Next to start the installation.";
+            screens.Add(commit);
             screens.Add(new ScreenProceed(screentype.Proceed, true, "Proceed"));
             ScreenSuccess success = new ScreenSuccess(screentype.Success, true, "Success");
             success.SuccessText1 = "[projectname] is installed.";

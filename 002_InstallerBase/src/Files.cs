@@ -204,7 +204,8 @@ namespace InstallerBase
 
         /// <summary>
         /// Setting this to true derives PartialPath by removing the special folder's path from
-        /// Destinationfolder, so Destinationfolder and SpecialFolder must be set first; a null
+        /// Destinationfolder (all of it when the special folder has no path, as ProgramFiles under
+        /// Mono), so Destinationfolder and SpecialFolder must be set first; a null
         /// Destinationfolder throws.
         /// </summary>
         public bool ParentIsSystemfolder {
@@ -215,7 +216,8 @@ namespace InstallerBase
                 parentissystemfolder = value;
                 if (parentissystemfolder)
                 {
-                   PartialPath = this.Destinationfolder.Replace(Environment.GetFolderPath(this.SpecialFolder),"");
+                   string systemfolder = Environment.GetFolderPath(this.SpecialFolder);
+                   PartialPath = systemfolder == "" ? this.Destinationfolder : this.Destinationfolder.Replace(systemfolder,"");
                 }
             }
         }

@@ -47,7 +47,7 @@ namespace InstallerBase
                     foreach (string sourcefile in ofd.FileNames)
                     {
                         FileInfo fi = new FileInfo(sourcefile);
-                        string sourcename = sourcefile.Split(@"\".ToCharArray())[sourcefile.Split(@"\".ToCharArray()).Length - 1];    
+                        string sourcename = Path.GetFileName(sourcefile);
                         string extension = fi.Extension.ToLower();
                         switch (extension)
                         {
