@@ -44,7 +44,6 @@ namespace Tests
         /// </summary>
         static void RollBack(Package p)
         {
-            Installer.filesgac.Clear();
             new TieSetup.RollbackScreen(false, true, false, p.TB.ProjectName, screentype.Rollback, "Rollback", p.AppPath) { TargetBase = p.TB }.RollBackEntrys();
         }
 

@@ -25,6 +25,7 @@ namespace Tests
             Target = Path.Combine(root, "target");
             Directory.CreateDirectory(AppPath);
             Globals.done.Clear();
+            Installer.filesgac.Clear();
             Globals.serialnumber = "";
             Globals.serialFilePath = "";
         }
@@ -35,7 +36,7 @@ namespace Tests
             f.PartialPath = partialPath;
             if (!Folders.ContainsKey(partialPath)) Folders[partialPath] = new Dictionary<string, Files>();
             Folders[partialPath].Add(f.ID, f);
-            content[f.ID] = System.Text.Encoding.UTF8.GetBytes(text);
+            AddEntry(f.ID, text);
             return f;
         }
 
@@ -96,7 +97,6 @@ namespace Tests
         /// </summary>
         public bool Undo()
         {
-            Installer.filesgac.Clear();
             bool rolledBack = Globals.RollBack();
             Uninstaller.RemoveUninstaller(TB.ID);
             Uninstaller.RemoveRegistryEntry(TB.ID);
