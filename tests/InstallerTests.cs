@@ -86,6 +86,20 @@ namespace Tests
         }
 
         [Fact]
+        public void EditingOneVersionPartKeepsTheOthers()
+        {
+            var tb = new TIEBase();
+            tb.Minor = 2;
+            tb.Build = 3;
+            tb.Revision = 4;
+            Assert.Equal(new Version(1, 2, 3, 4), tb.ProjectVersion);
+            tb.ProjectVersion = new Version(5, 6, 7, 8);
+            tb.Major = 9;
+            Assert.Equal(new Version(9, 6, 7, 8), tb.ProjectVersion);
+            Assert.Equal(7, tb.Build);
+        }
+
+        [Fact]
         public void HandleFilesRenamesAndRemovesFilesAndFollowsFolderRenames()
         {
             var folder = new Folder(Folder.foldertype.folder) { FolderName = "App", TargetPath = "\\App" };

@@ -237,7 +237,7 @@ namespace InstallerBase
         /// </summary>
         public string FileSize {
             get {
-                       if (this.filesize < 1000) return this.filesize.ToString("########.## KB"); else return (this.FileSizeInt / 1000).ToString("####.## MB");
+                       if (this.filesize < 1000) return this.filesize.ToString("#######0.## KB"); else return (this.FileSizeInt / 1000).ToString("####.## MB");
 
  
             }

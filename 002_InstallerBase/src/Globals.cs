@@ -191,10 +191,14 @@ namespace InstallerBase
         {
             try
             {
-                Stream b = System.IO.File.OpenRead(sourcepath);
-                Bitmap bmp = (Bitmap)(Bitmap.FromStream(b));
-                b.Close();
-                return bmp;
+                // The copy is taken while the file is open, as GDI+ reads from the stream for the
+                // decoded image's lifetime; the file is closed also when it is no image.
+                using (Stream b = System.IO.File.OpenRead(sourcepath))
+                using (Image img = Bitmap.FromStream(b))
+                {
+                    Bitmap bmp = new Bitmap(img);
+                    return bmp;
+                }
             }
             catch
             {

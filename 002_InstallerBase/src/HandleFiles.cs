@@ -56,8 +56,10 @@ namespace InstallerBase
                                 if (fo.Foldertype == Folder.foldertype.gac)
                                 {
                                     if (!CheckStrongName(sourcefile))
+                                    {
                                         MessageBox.Show(sourcename + " has not a strong Name!\n It is only possible to store assemblies with a strong name in the GAC.","Global assembly cache");
-                                    continue;
+                                        continue;
+                                    }
                                 }
                                 
                                 f = new FilesDLL(sourcename);
@@ -243,7 +245,10 @@ namespace InstallerBase
         private static bool CheckStrongName(string filePath)
         {
             byte[] data = File.ReadAllBytes(filePath);
-            Assembly refAssembly = Assembly.Load(data);
+            Assembly refAssembly;
+            // a native DLL is no assembly, so it has no strong name either
+            try { refAssembly = Assembly.Load(data); }
+            catch (BadImageFormatException) { return false; }
             string[] s2 = refAssembly.FullName.Split(",".ToCharArray());
             foreach (string s1 in s2)
             {

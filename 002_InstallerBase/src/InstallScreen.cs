@@ -117,8 +117,7 @@ namespace InstallerBase
 		{
 			get	{	return imagePath; }
 			// Paths that give no bitmap are ignored and the old value stays. On success the path
-			// is split so ImagePath keeps only the folder and Filename the last segment. Replace
-			// removes every occurrence of the file name, including any inside folder names.
+			// is split so ImagePath keeps only the folder and Filename the last segment.
 			set
 			{
 				Bitmap img =  Globals.getBitmap(value);
@@ -129,7 +128,7 @@ namespace InstallerBase
 					// A new FileID is made each time the image changes.
 					this.FileID = Guid.NewGuid().ToString();
 					this.filename = imagePath.Split('\\')[imagePath.Split('\\').Length - 1];
-					imagePath = imagePath.Replace(filename, "");
+					imagePath = imagePath.Substring(0, imagePath.Length - filename.Length);
 				}
 			}
 		}

@@ -24,7 +24,10 @@ namespace InstallerBase
             if (File.Exists(filepath))
             {
                 StreamReader wr = new StreamReader(filepath);
-                StreamWriter wu = new StreamWriter(folder + @"\U" + filename);
+                StreamWriter wu;
+                // the source is released also when the undo file cannot be made
+                try { wu = new StreamWriter(folder + @"\U" + filename); }
+                catch { wr.Close(); throw; }
                 while (line != null)
                 {
                     line = wr.ReadLine();

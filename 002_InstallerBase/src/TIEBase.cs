@@ -163,9 +163,14 @@ namespace InstallerBase
             set
             {
                 version = value;
+                // the parts keep the whole version, so that editing one part keeps the others
+                major = value.Major;
+                minor = value.Minor;
+                build = Math.Max(value.Build, 0);
+                revision = Math.Max(value.Revision, 0);
             }
         }
-        int major;
+        int major = 1;
         int minor;
         int revision;
         int build;
@@ -249,7 +254,7 @@ namespace InstallerBase
         {
             // System.Version throws ArgumentOutOfRangeException for a negative part, and version
             // then keeps its old value.
-            version = new System.Version(major, minor, revision, build);
+            version = new System.Version(major, minor, build, revision);
         }
 
         public int filesize { get => fs; set => fs = value; }
