@@ -119,6 +119,9 @@ namespace Tests
             Assert.NotEqual(Color.Red.ToArgb(), gauge.NeedleImage.GetPixel(59, 129).ToArgb());
             gauge.Value = 400;
             Assert.Equal(90, gauge.Value);
+            // values from 142 up lie past the wrap of the scale at 360 degrees
+            gauge.Value = 142;
+            Assert.Equal(142, gauge.Value);
         }
 
         /// <summary>
@@ -136,6 +139,8 @@ namespace Tests
             Press(target, "OnMouseDown");
             Cursor.Position = new Point(start.X + by.X, start.Y + by.Y);
             for (int i = 0; i < 40 && !done(); i++) { Thread.Sleep(50); Application.DoEvents(); }
+            // the mouse is held still for three more ticks of the controls' 200 ms timers
+            for (int i = 0; i < 12; i++) { Thread.Sleep(50); Application.DoEvents(); }
             Press(target, "OnMouseUp");
         }
 
@@ -149,13 +154,52 @@ namespace Tests
             {
                 form.Location = new Point(50, 50);
                 Application.DoEvents();
+                int reported = 0;
+                slider.SliderHValueChange += (s, v) => reported = v;
                 Drag(slider.Controls[0], new Point(20, 0), () => slider.Value() != 0);
                 Assert.Equal(20, slider.Value());
+                Assert.Equal(20, reported);
 
                 Bitmap before = modulator.ModulatorImage;
                 Drag(modulator.Controls[0], new Point(5, 5), () => modulator.Value != 0);
                 Assert.True(modulator.Value > 0);
                 Assert.NotSame(before, modulator.ModulatorImage);
+            }
+        }
+
+        /// <summary>
+        /// A drag turns a knob or the gauge's needle once, however long the mouse is held, and
+        /// tells the listeners; a drag that does not turn forward in the last quarter leaves it.
+        /// </summary>
+        [Fact]
+        public void KnobsAndGaugeTurnOncePerDragAndTellTheirListeners()
+        {
+            Images(DateTime.Now);
+            var knobs = new Control[] { new Modulator(), new Modulatorsmall { Location = new Point(0, 150) }, new BigGaugeCrtl { Location = new Point(150, 0) } };
+            using (Form form = Host(knobs))
+            {
+                form.Location = new Point(50, 50);
+                form.ClientSize = new Size(400, 300);
+                Application.DoEvents();
+                foreach (Control knob in knobs)
+                {
+                    bool gauge = knob is BigGaugeCrtl;
+                    PropertyInfo value = knob.GetType().GetProperty("Value");
+                    EventInfo changed = knob.GetType().GetEvent(gauge ? "BigGaugeValueChanged" : "ModulatorValueChanged");
+                    int told = -1;
+                    Action<object, int> listener = (s, degree) => told = degree;
+                    changed.AddEventHandler(knob, Delegate.CreateDelegate(changed.EventHandlerType, listener.Target, listener.Method));
+                    // forward in the first quarter is down to the right; the gauge starts at 218
+                    // degrees, where forward is up to the left
+                    Drag(knob.Controls[0], gauge ? new Point(-5, -5) : new Point(5, 5), () => told != -1);
+                    Assert.Equal(10, value.GetValue(knob));
+                    Assert.Equal(gauge ? 228 : 10, told);
+
+                    // at 300 degrees up to the left is neither forward nor back
+                    value.SetValue(knob, gauge ? 82 : 300);
+                    Drag(knob.Controls[0], new Point(-5, -5), () => true);
+                    Assert.Equal(gauge ? 82 : 300, value.GetValue(knob));
+                }
             }
         }
 

@@ -89,11 +89,12 @@ namespace GraphicControls
   {
             int x = Control.MousePosition.X - MStart.X; 
             int y = Control.MousePosition.Y - MStart.Y; 
+            MStart = Control.MousePosition;
 
             // The drag direction decides the step. Movement that agrees with the needle's quadrant
             // adds degrees and opposing movement subtracts them. The offset is measured from
-            // MStart, which never moves during a drag, so each 200 ms tick applies the whole
-            // distance dragged so far again.
+            // MStart, the mouse position of the last 200 ms tick, so the needle turns only while
+            // the mouse moves.
             if ( ( actDegree <= 90 ) && ( x > 0 ) && ( y > 0 ) ) AddDegree(x ,y);
             if ( ( actDegree < 180 ) && ( actDegree >= 90 ) && ( x < 0 ) && ( y > 0 ) ) AddDegree(x, y);
             if ( ( actDegree >= 180 ) && ( x < 0 ) && ( y < 0 ) ) AddDegree(x, y);
@@ -157,9 +158,8 @@ namespace GraphicControls
 
             if (actDegree < 90)
             {
-            // d here is the sum of both offsets. The next block reads d again, so a value that
-            // crosses 90 in this block keeps the same d and adds it a second time in the quadrant
-            // block below.
+            // d here is the sum of both offsets. A value that crosses 90 in this block goes on in
+            // the quadrant block below, which adds y alone.
             d = x + y;
             actDegree = actDegree + d;
             // Each block clamps to the end of its own quarter, so one tick moves the needle into
@@ -169,12 +169,12 @@ namespace GraphicControls
 
             if ((actDegree < 180) && (actDegree >= 90))
             {
-            d = d + y;
+            d = y;
             actDegree = actDegree + d;
             if (!(actDegree <= 180)) actDegree = 180;
             }
 
-            if ((actDegree >= 180) && (x < 0) && (y < 0)){
+            if ((actDegree >= 180) && (actDegree < 270) && (x < 0) && (y < 0)){
                 d = d + Math.Abs(x) + Math.Abs(y);
                 actDegree = actDegree + d;
                 if (!(actDegree <= 270)) actDegree = 270;
@@ -190,12 +190,13 @@ namespace GraphicControls
             }
 
                 // The needle is rotated again from btnImage only when the angle grew. Rotating a
-                // picture that was already rotated would make it lose quality step by step. Unlike
-                // SubDegree, this method never raises BigGaugeValueChanged.
+                // picture that was already rotated would make it lose quality step by step. As in
+                // SubDegree, BigGaugeValueChanged is raised with the raw angle.
                 if (!(actDegree <= lastValue)) {
                     pictureBox1.BackgroundImage = btnImage;
                     pictureBox1.BackgroundImage = RotateImageByAngle(pictureBox1.BackgroundImage, actDegree); //Use base image for rotation
                 }
+                if ( BigGaugeValueChanged != null ) BigGaugeValueChanged(this, actDegree);
   }
   #endregion
   #region Properties
@@ -331,6 +332,7 @@ namespace GraphicControls
             g.RotateTransform(angle);
             g.TranslateTransform(-(float)oldBitmap.Width / 2, -(float)oldBitmap.Height / 2);
             g.DrawImage(oldBitmap, new Point(0, 0));
+            g.Dispose();
 
             return newBitmap;
         }
@@ -353,6 +355,7 @@ namespace GraphicControls
             gfx.RotateTransform(angle);
             gfx.TranslateTransform(-offset.X, -offset.Y);
             gfx.DrawImage(image, new PointF(0,0));
+            gfx.Dispose();
             return rotatedImage;
   }
   //.................................................................
@@ -379,11 +382,10 @@ namespace GraphicControls
     //..................................................................
         private int CCvalue(int value) //value in degree from value in numeric 
     {
-            // This inverts CValue across the wrap at 218 degrees, so 141 gives 359. The second
-            // branch returns value - 141, so 142 gives 1, one degree off from CValue's value +
-            // 142. Anything from 359 up, or below 0, returns 0.
+            // This inverts CValue across the wrap at 218 degrees, so 141 gives 359 and 142 gives 0.
+            // Anything from 359 up, or below 0, returns 0.
             if ((value >= 0) && (value <= 141)) return 218 + value;
-            if ((value >= 142) && (value < 359)) return value - 141;
+            if ((value >= 142) && (value < 359)) return value - 142;
             return 0;
     }
     //..................................................................

@@ -17,6 +17,17 @@ namespace GraphicControls
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                // the fonts and collections go before the font memory they read
+                if (textbrush != null) textbrush.Dispose();
+                if (textfont != null) textfont.Dispose();
+                foreach (System.Drawing.Text.PrivateFontCollection fc in new[] { pfont, pfontB, pfontI, pfontT, acFont })
+                    fc.Dispose();
+                foreach (System.IntPtr ptr in fontmemory)
+                    System.Runtime.InteropServices.Marshal.FreeHGlobal(ptr);
+                fontmemory.Clear();
+            }
             base.Dispose(disposing);
         }
 

@@ -36,6 +36,11 @@ namespace GraphicControls
         private PrivateFontCollection pfontI = new PrivateFontCollection();
         private PrivateFontCollection pfontT = new PrivateFontCollection();
         private PrivateFontCollection acFont = new PrivateFontCollection();
+        /// <summary>
+        /// The unmanaged copies of the font resources; a collection reads its font from this
+        /// memory for as long as it lives, so it is freed only at Dispose.
+        /// </summary>
+        private System.Collections.Generic.List<IntPtr> fontmemory = new System.Collections.Generic.List<IntPtr>();
         private fonttype pfonttype = fonttype.standard;
         private int imageIndex;
         private Color textcolor = Color.Black;
@@ -80,8 +85,7 @@ namespace GraphicControls
             if (ms != null)
             {
                 ms.Position = 0;
-                // The block is freed right after AddMemoryFont, so the collection must not depend
-                // on this memory staying valid.
+                // The block stays allocated while the collection uses it; Dispose frees it.
                 var ptr = Marshal.AllocHGlobal((int)ms.Length);
                 var p = (byte*)ptr.ToPointer();
                 var us = new UnmanagedMemoryStream(p, ms.Length, ms.Length, FileAccess.Write);
@@ -89,7 +93,7 @@ namespace GraphicControls
                 us.Write(ms.ToArray(), 0, (int)ms.Length);
                 us.Close();
                 pfont.AddMemoryFont(ptr, (int)ms.Length);
-                Marshal.FreeHGlobal(ptr);
+                fontmemory.Add(ptr);
             }
 
 
@@ -104,7 +108,7 @@ namespace GraphicControls
                 us.Write(ms.ToArray(), 0, (int)ms.Length);
                 us.Close();
                 pfontB.AddMemoryFont(ptr, (int)ms.Length);
-                Marshal.FreeHGlobal(ptr);
+                fontmemory.Add(ptr);
             }
 
             ms = new MemoryStream(i);
@@ -118,7 +122,7 @@ namespace GraphicControls
                 us.Write(ms.ToArray(), 0, (int)ms.Length);
                 us.Close();
                 pfontI.AddMemoryFont(ptr, (int)ms.Length);
-                Marshal.FreeHGlobal(ptr);
+                fontmemory.Add(ptr);
             }
 
             // The fourth resource goes into pfontT, which setFont never selects.
@@ -133,7 +137,7 @@ namespace GraphicControls
                 us.Write(ms.ToArray(), 0, (int)ms.Length);
                 us.Close();
                 pfontT.AddMemoryFont(ptr, (int)ms.Length);
-                Marshal.FreeHGlobal(ptr);
+                fontmemory.Add(ptr);
             }
 
             textbrush = new SolidBrush(textcolor);
@@ -313,10 +317,6 @@ namespace GraphicControls
             }
         }
 
-        /// <summary>
-        /// This setter does not invalidate, so the new size shows only on the next repaint from
-        /// elsewhere.
-        /// </summary>
         [Category("Layout")]
         public SizeF MaintextAreaSize
         {
@@ -324,6 +324,7 @@ namespace GraphicControls
             set
             {
                 maintextarea.Size = value;
+                this.Invalidate();
             }
         }
 
@@ -372,9 +373,13 @@ namespace GraphicControls
         private void DigitalDisplay_Paint(object sender, PaintEventArgs e)
         {
             // A new Font and brush are created on every paint from the current size, style and
-            // colour.
-            e.Graphics.DrawString(digitext, new Font(acFont.Families[0], textSize, pst), new SolidBrush(textcolor), maintextarea);
-            e.Graphics.DrawString(digisubtext, new Font(acFont.Families[0], subtextsize, pst), textbrush, subtextarea);
+            // colour, and released after it.
+            using (Font mainfont = new Font(acFont.Families[0], textSize, pst), subfont = new Font(acFont.Families[0], subtextsize, pst))
+            using (Brush mainbrush = new SolidBrush(textcolor))
+            {
+                e.Graphics.DrawString(digitext, mainfont, mainbrush, maintextarea);
+                e.Graphics.DrawString(digisubtext, subfont, textbrush, subtextarea);
+            }
             if (DigitalDisplayPaint == null) return;
             DigitalDisplayPaint(this, e.Graphics);
         }

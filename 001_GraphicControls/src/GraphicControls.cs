@@ -296,9 +296,12 @@ namespace GraphicControls
                 checkedl = true;
                 fs = new FileStream(Filename, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 Bitmap Bmp = (Bitmap)Image.FromStream(fs);
+                // The copy is taken while the stream is still open, as GDI+ may read from it until
+                // then; the copy does not depend on the stream.
+                Bitmap copy = new Bitmap(Bmp);
+                Bmp.Dispose();
                 fs.Close();
-                // The copy is taken after the stream is closed; it must not depend on the stream.
-                return new Bitmap(Bmp);
+                return copy;
             }
             catch
             {

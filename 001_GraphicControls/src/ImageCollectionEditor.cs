@@ -36,6 +36,7 @@ namespace GraphicControls
             {
                 svc.ShowDialog(collform);
             }
+            collform.Dispose();
             return value;
         }
 

@@ -258,11 +258,13 @@ namespace GraphicControls
                             try
                             {
                                 bmp = Worker.IFF(ofd.FileNames[i]);
-                                File.Copy(ofd.FileNames[i], imagepath+filename,true);
+                                // a file that already sits in the image folder is not copied onto itself
+                                if (string.Compare(Path.GetFullPath(ofd.FileNames[i]), Path.GetFullPath(imagepath + filename), true) != 0)
+                                    File.Copy(ofd.FileNames[i], imagepath+filename,true);
                             }
-                            catch
+                            catch (Exception ex)
                             {
-                                MessageBox.Show("unsuported file-format ["+ofd.FileNames[i]+"]");
+                                MessageBox.Show(ex.Message + " ["+ofd.FileNames[i]+"]");
                                 ok=false;
                             }
                         
@@ -416,7 +418,7 @@ namespace GraphicControls
                             MessageBox.Show(ex.Message + ex.StackTrace);
                         }
                     }
-                    else throw new Exception("This control already contains [" + filename + "]");
+                    else MessageBox.Show("This control already contains [" + filename + "]");
                 }
             }
         }

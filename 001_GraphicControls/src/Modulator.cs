@@ -57,13 +57,14 @@ namespace GraphicControls
         }
 
         /// <summary>
-        /// Offsets are measured from the press point, which is kept for the whole drag, so each 200
-        /// ms tick while the button is held applies the total drag distance again.
+        /// Offsets are measured from the mouse position of the last 200 ms tick, so the knob turns
+        /// only while the mouse moves.
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
             int x = Control.MousePosition.X - MStart.X;
             int y = Control.MousePosition.Y - MStart.Y;
+            MStart = Control.MousePosition;
             // Each quarter of the dial turns forward only for one diagonal drag direction and
             // backward only for the opposite one; other drags leave the angle unchanged.
             if (actDegree <= 90 && x > 0 && y > 0)//nach unten
@@ -149,7 +150,7 @@ namespace GraphicControls
         }
         /// <summary>
         /// The checks run in sequence on the updated angle, so a value clamped at a quarter edge
-        /// can continue in the next block. Example: 80 with x=5, y=10 becomes 90, then 90+25 = 115.
+        /// can continue in the next block. Example: 80 with x=5, y=10 becomes 90, then 90+10 = 100.
         /// </summary>
         private void AddDegree(int x, int y)
         {
@@ -165,12 +166,12 @@ namespace GraphicControls
             }
             if (actDegree < 180 && actDegree >= 90)//nach rechts
             {
-                tempDeg += y;
+                tempDeg = y;
                 actDegree = actDegree + tempDeg;
                 if (actDegree > 180) actDegree = 180;
 
             }
-            if (actDegree >= 180 && x < 0 && y < 0)//nach oben
+            if (actDegree >= 180 && actDegree < 270 && x < 0 && y < 0)//nach oben
             {
                 tempDeg += Math.Abs(x) + Math.Abs(y);
                 actDegree = actDegree + tempDeg;
@@ -184,12 +185,13 @@ namespace GraphicControls
                 if (actDegree > 359) actDegree = 359;
             }
 
-            // No value event is raised when turning forward.
+            // As in SubDegree, the value event is raised on every call.
             if (actDegree > oldDegree)
             {
                 pictureBox1.BackgroundImage = btnImage;
                 pictureBox1.BackgroundImage = RotateImageByAngle(pictureBox1.BackgroundImage, actDegree);
             }
+            if (ModulatorValueChanged != null) ModulatorValueChanged(this, actDegree);
         }
 
         public Bitmap ModulatorImage
@@ -230,6 +232,7 @@ namespace GraphicControls
             g.RotateTransform(angle);
             g.TranslateTransform(-oldBitmap.Width / 2f, -oldBitmap.Height / 2f);
             g.DrawImage(oldBitmap, new Point(0, 0));
+            g.Dispose();
             return newBitmap;
         }
         /// <summary>
@@ -249,6 +252,7 @@ namespace GraphicControls
             gfx.RotateTransform(angle);
             gfx.TranslateTransform(-offset.X, -offset.Y);
             gfx.DrawImage(image, new PointF(0, 0));
+            gfx.Dispose();
             return rotatedImage;
         }
 

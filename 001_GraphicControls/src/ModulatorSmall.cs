@@ -71,9 +71,9 @@ namespace GraphicControls
         {
             int x = Control.MousePosition.X - MStart.X;
             int y = Control.MousePosition.Y - MStart.Y;
-            // Offsets are measured from the press point, which is kept for the whole drag, so
-            // every 200 ms tick while the button is held adds or removes degrees again from the
-            // total drag distance.
+            // Offsets are measured from the mouse position of the last 200 ms tick, so the knob
+            // turns only while the mouse moves.
+            MStart = Control.MousePosition;
             if (actDegree <= 90 && x > 0 && y > 0)//nach unten
             {
                 AddDegree(x, y);
@@ -158,7 +158,7 @@ namespace GraphicControls
         /// <summary>
         /// The checks run one after another on the updated angle, so a value clamped at a quarter
         /// edge can fall into the next block in the same call. Example: 80 with x=5, y=10 becomes
-        /// 90, then the next block adds 15+10, giving 115.
+        /// 90, then the next block adds 10, giving 100.
         /// </summary>
         private void AddDegree(int x, int y)
         {
@@ -174,12 +174,12 @@ namespace GraphicControls
             }
             if (actDegree < 180 && actDegree >= 90)//nach rechts
             {
-                tempDeg += y;
+                tempDeg = y;
                 actDegree = actDegree + tempDeg;
                 if (actDegree > 180) actDegree = 180;
 
             }
-            if (actDegree >= 180 && x < 0 && y < 0)//nach oben
+            if (actDegree >= 180 && actDegree < 270 && x < 0 && y < 0)//nach oben
             {
                 tempDeg += Math.Abs(x) + Math.Abs(y);
                 actDegree = actDegree + tempDeg;
@@ -193,12 +193,13 @@ namespace GraphicControls
                 if (actDegree > 359) actDegree = 359;
             }
 
-            // No value event is raised here; hosts are told only when the knob is turned back.
+            // As in SubDegree, the value event is raised on every call.
             if (actDegree > oldDegree)
             {
                 pictureBox1.BackgroundImage = btnImage;
                 pictureBox1.BackgroundImage = RotateImageByAngle(pictureBox1.BackgroundImage, actDegree);
             }
+            if (ModulatorValueChanged != null) ModulatorValueChanged(this, actDegree);
         }
 
         public Bitmap ModulatorImage
@@ -239,6 +240,7 @@ namespace GraphicControls
             g.RotateTransform(angle);
             g.TranslateTransform(-oldBitmap.Width / 2f, -oldBitmap.Height / 2f);
             g.DrawImage(oldBitmap, new Point(0, 0));
+            g.Dispose();
             return newBitmap;
         }
         /// <summary>
@@ -258,6 +260,7 @@ namespace GraphicControls
             gfx.RotateTransform(angle);
             gfx.TranslateTransform(-offset.X, -offset.Y);
             gfx.DrawImage(image, new PointF(0, 0));
+            gfx.Dispose();
             return rotatedImage;
         }
 

@@ -43,7 +43,7 @@ namespace GraphicControls
         private void Monitor_Paint(object sender, PaintEventArgs e)
         {
             e.Graphics.DrawString(tvalue, textFont, textbrush,
-              new RectangleF(x1, y1, x, y));
+              new RectangleF(x1, y1, x - x1, y - y1));
 			if (_act != null) _act(this, e.Graphics);
         }
         private void Monitor_Resize(object sender, EventArgs e)
@@ -58,31 +58,31 @@ namespace GraphicControls
         public double LimitRightOfSize
         {
             get { return limitRightOfSize; }
-            set { limitRightOfSize = value; }
+            set { limitRightOfSize = value; Monitor_Resize(this, null); this.Invalidate(); }
         }
         [CategoryAttribute("Layout")]
         public double LimitBottomOfSize
         {
             get { return limitBottomOfSize; }
-            set { limitBottomOfSize = value; }
+            set { limitBottomOfSize = value; Monitor_Resize(this, null); this.Invalidate(); }
         }
         [CategoryAttribute("Layout")]
         public double LimitLeftOfSize
         {
             get { return limitLeftOfSize; }
-            set { limitLeftOfSize = value; }
+            set { limitLeftOfSize = value; Monitor_Resize(this, null); this.Invalidate(); }
         }
         [CategoryAttribute("Layout")]
         public double LimitTopOfSize
         {
             get { return limitTopOfSize; }
-            set { limitTopOfSize = value; }
+            set { limitTopOfSize = value; Monitor_Resize(this, null); this.Invalidate(); }
         }
         [CategoryAttribute("Layout")]
         public Color TextColor
         {
             get { return textcolor; }
-            set { textcolor = value; textbrush = new SolidBrush(textcolor); this.Invalidate(); }
+            set { textcolor = value; textbrush.Dispose(); textbrush = new SolidBrush(textcolor); this.Invalidate(); }
         }
         [CategoryAttribute("Layout")]
         public string MonitorText
@@ -106,6 +106,7 @@ namespace GraphicControls
             {
                 components.Dispose();
             }
+            if (disposing) textbrush.Dispose();
             base.Dispose(disposing);
         }
         private void InitializeComponent()

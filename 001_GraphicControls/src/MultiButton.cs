@@ -131,6 +131,8 @@ namespace GraphicControls
                     break;
                 default:
                     this.BackgroundImage.RotateFlip(RotateFlipType.Rotate180FlipNone);
+                    // the bitmap changed in place, so the control is told to draw it again
+                    this.Invalidate();
                     break;
             }
             this.Location = loc;
@@ -152,6 +154,8 @@ namespace GraphicControls
                     // RotateFlip changes the control's own bitmap copy in place, so the image list
                     // is untouched.
                     this.BackgroundImage.RotateFlip(RotateFlipType.Rotate180FlipNone);
+                    // the bitmap changed in place, so the control is told to draw it again
+                    this.Invalidate();
                     break;
             }
             // Raised after the pressed look is applied.

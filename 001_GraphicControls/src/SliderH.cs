@@ -153,7 +153,7 @@ namespace GraphicControls
                     pictureBox1.Location = new Point(sliderloc.X + npos, sliderloc.Y);
                     pictureBox1.Update();
                     if (SliderHValueChange != null)
-                        SliderHValueChange(this, origeLoc.Y - pictureBox1.Location.Y);
+                        SliderHValueChange(this, pictureBox1.Location.X - origeLoc.X);
                 }
             }
         }
@@ -216,8 +216,8 @@ namespace GraphicControls
             {
                 iamgeindexButton = value;
                 pictureBox1.BackgroundImage = new Bitmap(gImageList2.GetImage(iamgeindexButton));
-                // vorgSize is not updated here, so the next resize scales from the size captured
-                // at load.
+                // The new knob's size becomes the unscaled size that the next resize scales from.
+                vorgSize = pictureBox1.BackgroundImage.Size;
                 pictureBox1.Size = pictureBox1.BackgroundImage.Size;
             }
         }
