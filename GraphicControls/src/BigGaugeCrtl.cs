@@ -28,7 +28,7 @@ namespace GraphicControls
             }
             else
             {
-             if ( CCI() )
+             if ( CustomImagesUsable() )
              {
              BackgroundImage = new Bitmap(imageList4.Images[scalaindex]);
              pictureBox1.BackgroundImage = new Bitmap(imageList3.Images[needleindex]);
@@ -46,7 +46,7 @@ namespace GraphicControls
     private Point ImageCenter;
     /// <summary>
     /// This is the needle angle in degrees, kept between 0 and 359. The value 218 is the angle that
-    /// CValue maps to 0.
+    /// DegreeToValue maps to 0.
     /// </summary>
     private int actDegree = 218;  //Current gauge value in degrees (above start value of gauge)
     private bool moving = false;
@@ -183,7 +183,8 @@ namespace GraphicControls
       
                 d = d + Math.Abs(y);
                 actDegree = actDegree + d;
-                // 359 is the ceiling because CCvalue and CValue only cover 0 to 359 degrees.
+                // 359 is the ceiling because ValueToDegree and DegreeToValue only cover 0 to 359
+                // degrees.
                 if (!(actDegree <= 359))
                     actDegree = 359;
 
@@ -255,12 +256,12 @@ namespace GraphicControls
         set { minvalue = value; }
     }
 
-    private bool usecustomiamges = false;
+    private bool usecustomimages = false;
     [System.ComponentModel.Category("Layout")]
     public bool UseCustomImages
     {
-        get { return usecustomiamges; }
-        set { usecustomiamges = value; }
+        get { return usecustomimages; }
+        set { usecustomimages = value; }
     }
 
     private int needleindex = 0;
@@ -269,9 +270,9 @@ namespace GraphicControls
         get { return needleindex; }
         set {
             needleindex = value;
-            // CCI also requires UseCustomImages, so if that is off, the index is stored but the
-            // needle does not change.
-            if ( CCI() ) pictureBox1.BackgroundImage = imageList3.Images[needleindex];
+            // CustomImagesUsable also requires UseCustomImages, so if that is off, the index is
+            // stored but the needle does not change.
+            if ( CustomImagesUsable() ) pictureBox1.BackgroundImage = imageList3.Images[needleindex];
         }
     }    
     
@@ -282,7 +283,7 @@ namespace GraphicControls
         set
         {
             scalaindex = value;
-            if ( CCI() ) BackgroundImage = imageList4.Images[scalaindex];
+            if ( CustomImagesUsable() ) BackgroundImage = imageList4.Images[scalaindex];
         }
     }
 
@@ -303,7 +304,7 @@ namespace GraphicControls
     //......................................................................
     public int Value
   {
-        get { return CValue(actDegree); }
+        get { return DegreeToValue(actDegree); }
         set
         {
             // Out-of-range values are ignored without any error. The needle and the event stay as
@@ -312,7 +313,7 @@ namespace GraphicControls
             // Rotation must start from the unrotated needle. If no base image has been stored yet,
             // the current one becomes the base.
             if (btnImage != null) pictureBox1.BackgroundImage = btnImage; else btnImage = (Bitmap)pictureBox1.BackgroundImage;
-            actDegree = CCvalue(value);
+            actDegree = ValueToDegree(value);
             pictureBox1.BackgroundImage = RotateImageByAngle(pictureBox1.BackgroundImage, actDegree);
         }
   }
@@ -359,18 +360,18 @@ namespace GraphicControls
             return rotatedImage;
   }
   //.................................................................
-        private void ModulatorCrtl_Paint(object sender, PaintEventArgs e)
+        private void BigGaugeCrtl_Paint(object sender, PaintEventArgs e)
   {
             if ( BigGaugePaint != null )
     BigGaugePaint(this, e.Graphics);
   }
   //.................................................................
-        private void ModulatorCrtl_Resize(object sender, EventArgs e) //Recalculate center!
+        private void BigGaugeCrtl_Resize(object sender, EventArgs e) //Recalculate center!
   {
             ImageCenter = new Point(Location.X + Width, Location.Y + Height); //Calculate center of image for rotation (pivot point is the center of the image: you cannot set the pivot point)
   }
     //................................................................
-        private int CValue(int value)
+        private int DegreeToValue(int value)
     {
             // Angles from 218 up map to value minus 218 (218 gives 0, 359 gives 141). Angles below
             // 218 wrap past 360, so 1 gives 143. The result ignores MinValue and MaxValue.
@@ -380,23 +381,23 @@ namespace GraphicControls
     }
 
     //..................................................................
-        private int CCvalue(int value) //value in degree from value in numeric 
+        private int ValueToDegree(int value) //value in degree from value in numeric 
     {
-            // This inverts CValue across the wrap at 218 degrees, so 141 gives 359 and 142 gives 0.
-            // Anything from 359 up, or below 0, returns 0.
+            // This inverts DegreeToValue across the wrap at 218 degrees, so 141 gives 359 and 142
+            // gives 0. Anything from 359 up, or below 0, returns 0.
             if ((value >= 0) && (value <= 141)) return 218 + value;
             if ((value >= 142) && (value < 359)) return value - 142;
             return 0;
     }
     //..................................................................
-        private bool CCI()
+        private bool CustomImagesUsable()
     {
             // Custom pictures are used only when both lists have images, both indexes lie inside
             // their lists, and UseCustomImages is on.
             if ((imageList3.Images.Count == 0) || (imageList4.Images.Count == 0)) return false;
             if (scalaindex > imageList4.Images.Count - 1) return false;
             if (needleindex > imageList3.Images.Count - 1) return false;
-            if (!usecustomiamges) return false;
+            if (!usecustomimages) return false;
             return true;
     }
 
@@ -493,8 +494,8 @@ namespace GraphicControls
           this.DoubleBuffered = true;
           this.Name = "BigGaugeCrtl";
           this.Size = new System.Drawing.Size(200, 200);
-          this.Paint += new System.Windows.Forms.PaintEventHandler(this.ModulatorCrtl_Paint);
-          this.Resize += new System.EventHandler(this.ModulatorCrtl_Resize);
+          this.Paint += new System.Windows.Forms.PaintEventHandler(this.BigGaugeCrtl_Paint);
+          this.Resize += new System.EventHandler(this.BigGaugeCrtl_Resize);
           ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
           this.ResumeLayout(false);
 

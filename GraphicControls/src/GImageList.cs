@@ -11,7 +11,7 @@ using System.IO;
 using JSDSec;
 namespace GraphicControls
 {
-    [DesignerAttribute(typeof(GImageList.GRPIMageListDesigner))]
+    [DesignerAttribute(typeof(GImageList.GImageListDesigner))]
     [System.Drawing.ToolboxBitmap(typeof(System.Windows.Forms.ImageList))]
 	public class GImageList: System.Windows.Forms.UserControl 
     {
@@ -109,7 +109,7 @@ namespace GraphicControls
 
         }
         [PermissionSet(SecurityAction.Demand, Name = "FullTrust")]
-        public class GRPIMageListDesigner : IDesigner, IDisposable
+        public class GImageListDesigner : IDesigner, IDisposable
         {
         
             IComponent _component;
@@ -120,7 +120,7 @@ namespace GraphicControls
                 get { return _component; }
             }
             
-            public GRPIMageListDesigner(){}
+            public GImageListDesigner(){}
 
             public void Initialize(IComponent component)
             {

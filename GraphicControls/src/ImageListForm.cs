@@ -212,9 +212,9 @@ namespace GraphicControls
                         Bitmap bm = Worker.IFF(imagepath + image);
                         imageList1.Images.Add(bm.GetThumbnailImage(si.Width, si.Height,
                                                     null, IntPtr.Zero));
-                        string Bytes = "[" + (imageList1.Images.Count - 1).ToString() + "] " + image;
-                        Bytes = Bytes.PadRight(50, ' ');
-                        ListViewItem item1 = listView1.Items.Add(Bytes, imageList1.Images.Count - 1);
+                        string itemText = "[" + (imageList1.Images.Count - 1).ToString() + "] " + image;
+                        itemText = itemText.PadRight(50, ' ');
+                        listView1.Items.Add(itemText, imageList1.Images.Count - 1);
                         bm.Dispose();
                     }
                     else
@@ -222,9 +222,9 @@ namespace GraphicControls
                         Bitmap bm = new Bitmap(16, 16);
                         imageList1.Images.Add(bm.GetThumbnailImage(si.Width, si.Height,
                                                     null, IntPtr.Zero));
-                        string Bytes = "[" + (imageList1.Images.Count - 1).ToString() + "] " + image;
-                        Bytes = Bytes.PadRight(50, ' ');
-                        ListViewItem item1 = listView1.Items.Add(Bytes, imageList1.Images.Count - 1);
+                        string itemText = "[" + (imageList1.Images.Count - 1).ToString() + "] " + image;
+                        itemText = itemText.PadRight(50, ' ');
+                        listView1.Items.Add(itemText, imageList1.Images.Count - 1);
                         MessageBox.Show("Bitmap [" + imagepath + image + "] does not exist.");
                         bm.Dispose();
                     }
@@ -273,9 +273,9 @@ namespace GraphicControls
                                 SetPropertyGrid(bmp);
                                 imageList1.Images.Add(bmp.GetThumbnailImage(si.Width, si.Height,
                                                     null, IntPtr.Zero));
-                                string Bytes = "[" + (imageList1.Images.Count - 1).ToString() + "] " + filename;
-                                Bytes = Bytes.PadRight(50, ' ');
-                                listView1.Items.Add(Bytes, imageList1.Images.Count - 1);
+                                string itemText = "[" + (imageList1.Images.Count - 1).ToString() + "] " + filename;
+                                itemText = itemText.PadRight(50, ' ');
+                                listView1.Items.Add(itemText, imageList1.Images.Count - 1);
                                 images.Add(filename);
                                 dirty = true;
                             }
@@ -360,18 +360,18 @@ namespace GraphicControls
                 if (File.Exists(imagepath + image))
                 {
                     Bitmap bm = Worker.IFF(imagepath + image);
-                    string Bytes = "[" + j.ToString() + "] " + image;
-                    Bytes = Bytes.PadRight(50, ' ');
-                    ListViewItem item1 = listView1.Items.Add(Bytes, j);
+                    string itemText = "[" + j.ToString() + "] " + image;
+                    itemText = itemText.PadRight(50, ' ');
+                    listView1.Items.Add(itemText, j);
                     j++;
                     bm.Dispose();
                 }
                 else
                 {
                     Bitmap bm = new Bitmap(si.Width, si.Height);
-                    string Bytes = "[" + j.ToString() + "] " + image;
-                    Bytes = Bytes.PadRight(50, ' ');
-                    ListViewItem item1 = listView1.Items.Add(Bytes, j);
+                    string itemText = "[" + j.ToString() + "] " + image;
+                    itemText = itemText.PadRight(50, ' ');
+                    listView1.Items.Add(itemText, j);
                     MessageBox.Show("Bitmap [" + imagepath + image + "] does not exist.");
                     bm.Dispose();
                     j++;

@@ -73,18 +73,13 @@ namespace GraphicControls
         [CategoryAttribute("Layout")]
         public GImageList Imagelist { get { return gImageList1; }  set { gImageList1 = value; } }
 
-		private CrtlPaintEvent _act;
-		public event CrtlPaintEvent CrtlPaint
-		{
-			add { _act = (CrtlPaintEvent)Delegate.Combine(_act, value); }
-			remove { _act = (CrtlPaintEvent)Delegate.Remove(_act, value); }
-		}
+		public event CrtlPaintEvent CrtlPaint;
 
         public delegate void CrtlPaintEvent(object sender, Graphics e);
 
         private void MetallPanel_Paint(object sender, PaintEventArgs e)
         {
-            if(_act!=null)_act(this, e.Graphics);
+            if(CrtlPaint!=null)CrtlPaint(this, e.Graphics);
         }
     }
 }

@@ -21,22 +21,17 @@ namespace GraphicControls
         private Color textcolor = Color.LightGreen;
         private Font textFont = new Font("System", 8.25f);
         private System.ComponentModel.IContainer components = null;
-		private MonitorPaintEvent _act;
-		public event MonitorPaintEvent MonitorPaint
-		{
-			add { _act = (MonitorPaintEvent)Delegate.Combine(_act, value); }
-			remove { _act = (MonitorPaintEvent)Delegate.Remove(_act, value); }
-		}
+		public event MonitorPaintEvent MonitorPaint;
 
         public delegate void MonitorPaintEvent(object sender, Graphics e);
 
         public Monitor()
         {
             InitializeComponent();
-            x = (int)((double)this.Width*limitRightOfSize);
-            y = (int)((double)this.Height*limitBottomOfSize);
-            x1 = (int)((double)this.Width*limitLeftOfSize);
-            y1 = (int)((double)this.Height*limitTopOfSize);
+            x = (int)(this.Width * limitRightOfSize);
+            y = (int)(this.Height * limitBottomOfSize);
+            x1 = (int)(this.Width * limitLeftOfSize);
+            y1 = (int)(this.Height * limitTopOfSize);
             textbrush = new SolidBrush(textcolor);
         }
 
@@ -44,14 +39,14 @@ namespace GraphicControls
         {
             e.Graphics.DrawString(tvalue, textFont, textbrush,
               new RectangleF(x1, y1, x - x1, y - y1));
-			if (_act != null) _act(this, e.Graphics);
+			if (MonitorPaint != null) MonitorPaint(this, e.Graphics);
         }
         private void Monitor_Resize(object sender, EventArgs e)
         {
-            x = (int)((double)this.Width * limitRightOfSize);
-            y = (int)((double)this.Height * limitBottomOfSize);
-            x1 = (int)((double)this.Width * limitLeftOfSize);
-            y1 = (int)((double)this.Height * limitTopOfSize);
+            x = (int)(this.Width * limitRightOfSize);
+            y = (int)(this.Height * limitBottomOfSize);
+            x1 = (int)(this.Width * limitLeftOfSize);
+            y1 = (int)(this.Height * limitTopOfSize);
         }
 		
         [CategoryAttribute("Layout")]

@@ -48,7 +48,7 @@ namespace GraphicControls
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.Name = "Scales";
             this.Size = new System.Drawing.Size(96, 96);
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.Frame_Paint);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.Scales_Paint);
             this.ResumeLayout(false);
 
         }

@@ -43,7 +43,7 @@ namespace GraphicControls
 
         #endregion
 
-        private void Frame_Paint(object sender, PaintEventArgs e)
+        private void Scales_Paint(object sender, PaintEventArgs e)
         {
             if (FramePaint != null)
                 FramePaint(this, e.Graphics);

@@ -66,7 +66,7 @@ namespace GraphicControls
     //-----------------------------------------------------------------
     //-- Even Handlers ------------------------------------------------
     //-----------------------------------------------------------------
-    private void Frame_Paint(object sender, PaintEventArgs e)
+    private void Screw_Paint(object sender, PaintEventArgs e)
     {
         // Handlers receive the Graphics object of this paint pass. It is only valid during the
         // call.
@@ -108,7 +108,7 @@ namespace GraphicControls
         this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
         this.Name = "Screw";
         this.Size = new System.Drawing.Size(96, 96);
-        this.Paint += new System.Windows.Forms.PaintEventHandler(this.Frame_Paint);
+        this.Paint += new System.Windows.Forms.PaintEventHandler(this.Screw_Paint);
         this.ResumeLayout(false);
     }
     #endregion

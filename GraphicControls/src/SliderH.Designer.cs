@@ -84,8 +84,8 @@
             this.DoubleBuffered = true;
             this.Name = "SliderHSmall";
             this.Size = new System.Drawing.Size(337, 63);
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.SliderVCrtl_Paint);
-            this.Resize += new System.EventHandler(this.SliderVCrtl_Resize);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.SliderH_Paint);
+            this.Resize += new System.EventHandler(this.SliderH_Resize);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             this.ResumeLayout(false);
 

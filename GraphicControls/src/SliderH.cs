@@ -22,7 +22,7 @@ namespace GraphicControls
         #region Properties
 
         private int imageIndex = 0;
-        private int iamgeindexButton = 0;
+        private int imageIndexButton = 0;
         private Size orgSize = new Size(322, 88);
         private Size vorgSize = new Size(47, 36);
         crtlDirection direction=crtlDirection.middle;
@@ -46,7 +46,7 @@ namespace GraphicControls
         {
             base.OnLoad(e);
             this.BackgroundImage = new Bitmap(gImageList1.GetImage(imageIndex));
-            pictureBox1.BackgroundImage = new Bitmap(gImageList2.GetImage(iamgeindexButton));
+            pictureBox1.BackgroundImage = new Bitmap(gImageList2.GetImage(imageIndexButton));
             pictureBox1.Size = pictureBox1.BackgroundImage.Size;
             if (pictureBox1.Size.Height > this.Size.Height)
                 pictureBox1.Size = new Size(pictureBox1.Size.Width, this.Size.Height - 10);
@@ -55,30 +55,30 @@ namespace GraphicControls
             vorgSize = pictureBox1.BackgroundImage.Size;
             bmp = (Bitmap)pictureBox1.Image;
             // Lays out the knob once after the images are in place.
-            SliderVCrtl_Resize(this, null);
+            SliderH_Resize(this, null);
         }
 
         #region Events
         public event CrtlPaintEvent CrtlPaint;
  
 
-        private void SliderVCrtl_Paint(object sender, PaintEventArgs e)
+        private void SliderH_Paint(object sender, PaintEventArgs e)
         {
             if (CrtlPaint != null)
                 CrtlPaint(this, e.Graphics);
         }
 
-        private void SliderVCrtl_Resize(object sender, EventArgs e)
+        private void SliderH_Resize(object sender, EventArgs e)
         {
             
             // Scale factors are relative to the 322x88 reference size. A control twice as wide
             // gives a width factor of 2.0, so the knob width doubles.
-            float weight = (float)this.Width/(float)orgSize.Width;
+            float width = (float)this.Width/(float)orgSize.Width;
             float height = (float)this.Height/(float)orgSize.Height ;
             // first restore the known size properties
             pictureBox1.Size = vorgSize;
             //then  set the scaling factor - this is CumulativeAttribute
-            SizeF factor = new SizeF(weight, height);
+            SizeF factor = new SizeF(width, height);
 
             //set the CumulativeAttribute
             pictureBox1.Scale(factor);
@@ -90,12 +90,12 @@ namespace GraphicControls
             zLeft = (int)(this.Width * limitLeftofSize);
             // Only the knob width plus 20 is halved. With a width of 337 and a 49-wide knob this
             // gives 337 - 34 = 303, so the middle position starts at X 151.
-            int locAvailale = this.Width - (pictureBox1.Width + 20) / 2;
+            int locAvailable = this.Width - (pictureBox1.Width + 20) / 2;
             int h = this.Height - pictureBox1.Height;
             switch (direction)
             {
                 case crtlDirection.middle:
-                    pictureBox1.Location = new Point(locAvailale / 2, h / 2);
+                    pictureBox1.Location = new Point(locAvailable / 2, h / 2);
                     break;
                 case crtlDirection.left:
                     pictureBox1.Location = new Point(zLeft, h / 2);
@@ -106,7 +106,7 @@ namespace GraphicControls
             }
            
             pictureBox1.BringToFront();
-            origeLoc=pictureBox1.Location;
+            origLoc=pictureBox1.Location;
         }
         #endregion
 
@@ -115,7 +115,7 @@ namespace GraphicControls
         Point sliderloc;
         bool moving = false;
         Bitmap bmp;
-        Point origeLoc;
+        Point origLoc;
         #endregion
         private void pictureBox1_MouseDown(object sender, MouseEventArgs e)
         {
@@ -153,7 +153,7 @@ namespace GraphicControls
                     pictureBox1.Location = new Point(sliderloc.X + npos, sliderloc.Y);
                     pictureBox1.Update();
                     if (SliderHValueChange != null)
-                        SliderHValueChange(this, pictureBox1.Location.X - origeLoc.X);
+                        SliderHValueChange(this, pictureBox1.Location.X - origLoc.X);
                 }
             }
         }
@@ -168,7 +168,7 @@ namespace GraphicControls
         {
             get { return direction; }
             // Unlike the limit properties, this re-lays out immediately.
-            set { direction = value;SliderVCrtl_Resize(this, null); }
+            set { direction = value;SliderH_Resize(this, null); }
         }
         [Category("Layout")]
         public double LimitRightofSize
@@ -211,11 +211,11 @@ namespace GraphicControls
         [Category("Layout")]
         public int ImageIndexBtn
         {
-            get { return iamgeindexButton; }
+            get { return imageIndexButton; }
             set
             {
-                iamgeindexButton = value;
-                pictureBox1.BackgroundImage = new Bitmap(gImageList2.GetImage(iamgeindexButton));
+                imageIndexButton = value;
+                pictureBox1.BackgroundImage = new Bitmap(gImageList2.GetImage(imageIndexButton));
                 // The new knob's size becomes the unscaled size that the next resize scales from.
                 vorgSize = pictureBox1.BackgroundImage.Size;
                 pictureBox1.Size = pictureBox1.BackgroundImage.Size;
