@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Threading;
 using System.Collections.Generic;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
@@ -44,33 +43,7 @@ namespace InstallerBase
 
         public delegate void UninstallEvent(object sender, EventArgs e,int allcount, int fcount,string action);
 
-        private static UninstallEvent ae;
-
-        public static event UninstallEvent UnInstallAction
-        {
-            add 
-            {
-                UninstallEvent handler = ae;
-                UninstallEvent prevHandler;
-                do
-                {
-                    prevHandler = handler;
-                    UninstallEvent newHandler = (UninstallEvent)Delegate.Combine(prevHandler, value);
-                    handler = Interlocked.CompareExchange(ref ae, newHandler, prevHandler);
-                } while (handler != prevHandler);
-            }
-            remove 
-            {
-                UninstallEvent handler = ae;
-                UninstallEvent prevHandler;
-                do
-                {
-                    prevHandler = handler;
-                    UninstallEvent newHandler = (UninstallEvent)Delegate.Remove(prevHandler, value);
-                    handler = Interlocked.CompareExchange(ref ae, newHandler, prevHandler);
-                } while (handler != prevHandler);
-            }
-        }
+        public static event UninstallEvent UnInstallAction;
 
         public static string serialnumber = "";
         public static string serialFilePath = "";
@@ -99,8 +72,8 @@ namespace InstallerBase
         {
             try
             {
-                if (ae != null)
-                    ae.Invoke(null, null, done.Count, 0, "Rollback");
+                if (UnInstallAction != null)
+                    UnInstallAction.Invoke(null, null, done.Count, 0, "Rollback");
 
                 for (int i = (done.Count - 1); i >= 0; i--)
                 {
@@ -110,14 +83,14 @@ namespace InstallerBase
                         case iAction.File:
                             if (File.Exists(ui.TargetPath))
                                 File.Delete(ui.TargetPath);
-                            if (ae != null)
-                                ae.Invoke(null, null, done.Count, (done.Count-i), "Remove file " + ui.TargetPath);
+                            if (UnInstallAction != null)
+                                UnInstallAction.Invoke(null, null, done.Count, (done.Count-i), "Remove file " + ui.TargetPath);
                             break;
                         case iAction.createDir:
                             if (Directory.Exists(ui.TargetPath))
                                 Directory.Delete(ui.TargetPath);
-                            if (ae != null)
-                                ae.Invoke(null, null, done.Count, (done.Count-i), "Remove directory " + ui.TargetPath);
+                            if (UnInstallAction != null)
+                                UnInstallAction.Invoke(null, null, done.Count, (done.Count-i), "Remove directory " + ui.TargetPath);
                             break;
                     }
                 }
@@ -125,8 +98,8 @@ namespace InstallerBase
             }
             catch (Exception exc)
             {
-                if(ae!=null)
-                    ae.Invoke(null, null, 0, 0, "Error " + exc.Message);
+                if(UnInstallAction!=null)
+                    UnInstallAction.Invoke(null, null, 0, 0, "Error " + exc.Message);
                 return false;
             }
         }

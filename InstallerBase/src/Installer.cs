@@ -63,9 +63,7 @@ namespace InstallerBase
 				{
 			
 					object o = item.Value;
-					string keyid = item.Key;
             
-					string type = o.GetType().ToString();
 					// Dispatch uses the exact runtime type name, so a subclass of any of these
 					// types falls through every case and is neither installed nor counted.
 					switch(o.GetType().ToString())
@@ -74,7 +72,7 @@ namespace InstallerBase
 							FilesDLL fd = (FilesDLL)o;
                             // FileSizeInt is cast to int before being added, so a running total
                             // above int.MaxValue wraps around.
-                            TB.filesize += (int)((FilesDLL)o).FileSizeInt;
+                            TB.filesize += (int)fd.FileSizeInt;
 							HandleDLL(fd, shortcuts);
 							break;
 						case "InstallerBase.FilesShortcut":
@@ -83,14 +81,14 @@ namespace InstallerBase
 							break;
 						case "InstallerBase.Files":
 							Files f = (Files)o;
-                            TB.filesize += (int)((Files)o).FileSizeInt;
+                            TB.filesize += (int)f.FileSizeInt;
 							HandleFile(f, shortcuts);
 							break;
                         // Licence files go through HandleFile like plain files, and HandleFile
                         // records their path as Globals.serialFilePath.
                         case "InstallerBase.FilesLicence":
                             Files fij = (Files)o;
-                            TB.filesize += (int)((Files)o).FileSizeInt;
+                            TB.filesize += (int)fij.FileSizeInt;
                             HandleFile(fij, shortcuts);
                             break;
 						case "InstallerBase.FilesRegistry":
@@ -388,7 +386,6 @@ namespace InstallerBase
 		{
 			try 
 			{
-                string dd = RuntimeEnvironment.GetRuntimeDirectory();
 				string exec_arg;
 				if (uninstall)
 					exec_arg = "/silent /u \"" + System.Reflection.AssemblyName.GetAssemblyName(filePath).FullName + "\"";
@@ -421,7 +418,6 @@ namespace InstallerBase
 		{
 			try 
 			{
-                string dd = RuntimeEnvironment.GetRuntimeDirectory();
 				string folder = Path.GetDirectoryName(filePath);
 				// Replace removes every occurrence of the extension text, not just the last one,
 				// so "a.dll.dll" becomes "a".

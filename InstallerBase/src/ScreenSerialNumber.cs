@@ -86,7 +86,7 @@ namespace InstallerBase
             set
             {
                 exePath = value;
-                EXEFileID = Guid.NewGuid().ToString(); ;
+                EXEFileID = Guid.NewGuid().ToString();
                 exefilename = exePath.Split('\\')[exePath.Split('\\').Length - 1];
                 exePath = exePath.Replace(exefilename, "");
             }
