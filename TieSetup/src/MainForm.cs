@@ -131,7 +131,7 @@ namespace TieSetup
                     ScreenUninstall su1 = (ScreenUninstall)screen;
                     uninstall = new UninstallScreen(true, true, false, name, type, screen.ScreenName, appPath);
                     uninstall.UninstallText(su1.UninstallText1);
-                    uninstall.NewInstallion = su1.NewInstallation;
+                    uninstall.NewInstallation = su1.NewInstallation;
                     uninstall.Repair = su1.Repair;
                     uninstall.Remove = su1.Remove;
                     return uninstall;

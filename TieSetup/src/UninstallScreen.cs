@@ -61,7 +61,7 @@ namespace TieSetup
         private bool radio1, radio2, radio3;
         public string UninstallPath { get; set; }
 
-        public bool NewInstallion
+        public bool NewInstallation
         {
             get { return radio1; }
             set { radio1 = value; }
@@ -122,9 +122,9 @@ namespace TieSetup
                 if (File.Exists(UninstallPath))
                 {
                     var sr = new StreamReader(UninstallPath);
-                    string xmL = sr.ReadToEnd();
+                    string data = sr.ReadToEnd();
                     sr.Close();
-                    Globals.done = (System.Collections.Generic.List<Globals.uninstall>)Globals.Deserialize(xmL);
+                    Globals.done = (System.Collections.Generic.List<Globals.uninstall>)Globals.Deserialize(data);
                 }
                 else MessageBox.Show("Unable to remove the installation. Missing " + UninstallPath);
 
@@ -136,9 +136,9 @@ namespace TieSetup
             if (File.Exists(UninstallPath))
             {
                 var sr = new StreamReader(UninstallPath);
-                string xmL = sr.ReadToEnd();
+                string data = sr.ReadToEnd();
                 sr.Close();
-                Globals.done = (System.Collections.Generic.List<Globals.uninstall>)Globals.Deserialize(xmL);
+                Globals.done = (System.Collections.Generic.List<Globals.uninstall>)Globals.Deserialize(data);
             }
             else MessageBox.Show("Unable to remove the installation. Missing " + UninstallPath);
             base.btnNext_Click(sender, e);
